@@ -1,0 +1,109 @@
+using UnityEngine;
+
+public class screenScript : MonoBehaviour {
+
+	public Texture2D crosshair;
+	private Rect position;
+	private GameObject player;
+	private PlayerScript playerSc;
+	private Texture2D ob1Tex;
+	private Texture2D ob2Tex;
+	private Texture2D ob3Tex;
+	public Texture2D choiceTex;
+	public Texture2D goodGame;
+	public Texture2D badGame;
+	public Texture2D caughtScreen;
+	private Rect bigPosition;
+	private bool caughtbool;
+	private bool choicebool;
+	private bool goodGameBool;
+	private bool badGameBool;
+	private bool shouldIcheckInput;
+	private bool oldcaught;
+	private bool yousuck;
+
+	// Use this for initialization
+	void Start () {
+		Screen.showCursor = false;
+		Screen.lockCursor = true;
+		position = new Rect((Screen.width - crosshair.width)/ 2, (Screen.height - crosshair.height)/ 2, crosshair.width, crosshair.height);
+		game.RessourceManager.restart = false;
+		player = GameObject.Find("First Person Controller");
+		playerSc = player.GetComponent<PlayerScript>();
+		bigPosition = new Rect((Screen.width - caughtScreen.width)/ 2, (Screen.height - caughtScreen.height)/ 2, caughtScreen.width, caughtScreen.height);
+		caughtbool = false;
+		choicebool = false;
+		goodGameBool = false;
+		badGameBool = false;
+		shouldIcheckInput = false;
+		oldcaught = false;
+		yousuck = false;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		checkRound();
+		checkInput();
+		
+	}
+
+	void checkRound() {
+		if(game.RessourceManager.roundCounter == 4) {
+		}
+	}
+
+	public void showChoiceScreen() {
+		if(playerSc.ob1 != null) {
+			foundObject ob1 = playerSc.ob1;
+			ob1Tex = ob1.image;
+		}
+		if(playerSc.ob2 != null) {
+			foundObject ob2 = playerSc.ob2;
+			ob2Tex = ob2.image;
+		}
+		if(playerSc.ob3 != null) {
+			foundObject ob3 = playerSc.ob3;
+			ob3Tex = ob3.image;
+		}
+	}
+
+	public void gotCaught() {
+		// With pickups, the caught screen stays up until a restart happens elsewhere; only an
+		// empty-handed catch can be dismissed by clicking.
+		if(game.RessourceManager.objectsCollected != 0) { 
+			caughtbool = true;
+			shouldIcheckInput = true;
+		}else {
+			yousuck = true;
+		}
+
+	}
+
+	void OnGUI() {
+		// The crosshair is drawn before the overlays, so the overlays cover it.
+		GUI.DrawTexture(position,crosshair);
+		if(caughtbool) {
+			GUI.DrawTexture(bigPosition,caughtScreen);
+		}
+		if(choicebool) {
+			GUI.DrawTexture(bigPosition,choiceTex);
+			// This reads ob1Tex, which showChoiceScreen must have set first.
+			if(GUI.Button(new Rect((Screen.width + 256) / 2, (Screen.height + 256) / 2, ob1Tex.width,ob1Tex.height),ob1Tex)) {
+			}
+		}
+		if(yousuck) {
+			GUI.DrawTexture(bigPosition,caughtScreen);
+		}
+	}
+
+	void checkInput() {
+		// GetButton is held-state, so keeping the click down sets restart again on later frames.
+		if(yousuck && Input.GetButton("Fire1")) {
+			caughtbool = false;
+			yousuck = false;
+			shouldIcheckInput = false;
+			// EnemyFollow reads this flag and clears it after resetting the level.
+			game.RessourceManager.restart = true;
+		}
+	}
+}
