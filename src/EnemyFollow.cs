@@ -81,14 +81,13 @@ public class EnemyFollow : MonoBehaviour {
 			chasingObject.SetActive(false);
 			gotCaught = true;
 			keepplayer = true;
+			// oldcaught makes the caught screen trigger once a round; resetLevel clears it, and the
+			// restart's own frame does not show it again.
 			if(game.RessourceManager.restart) {
 				gotCaught = false;
 				resetLevel();
 				game.RessourceManager.restart = false;
-			}
-			// oldcaught makes the caught screen trigger once; resetLevel never clears it, so later
-			// catches do not show it again.
-			if(!oldcaught) {
+			}else if(!oldcaught) {
 				oldcaught = true;
 				screenScript.gotCaught();
 			}
@@ -181,6 +180,7 @@ public class EnemyFollow : MonoBehaviour {
 	/// </summary>
 	void resetLevel() {
 		keepplayer = false;
+		oldcaught = false;
 		thisObject1.SetActive(false);
 		if(thisObject2 != null)
 			thisObject2.SetActive(false);
@@ -198,8 +198,9 @@ public class EnemyFollow : MonoBehaviour {
 		wayActive = true;
 		thisObject1.SetActive(true);
 		thisObject1.transform.position = spawnPoint.transform.position;
-		// The catch test is bound back to the first form's cube.
+		// The catch test and the form swaps start again from the first form.
 		thisObjectsBounds = GameObject.Find("evilCube1");
+		objectName = thisObject1.name;
 		game.RessourceManager.objectsCollected = 0;
 		collected = 0;
 		game.RessourceManager.roundCounter++;

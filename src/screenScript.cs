@@ -68,8 +68,8 @@ public class screenScript : MonoBehaviour {
 	}
 
 	public void gotCaught() {
-		// With pickups, the caught screen stays up until a restart happens elsewhere; only an
-		// empty-handed catch can be dismissed by clicking.
+		// With pickups, caughtbool draws the caught screen and shouldIcheckInput lets a click dismiss
+		// it; an empty-handed catch uses yousuck for both.
 		if(game.RessourceManager.objectsCollected != 0) { 
 			caughtbool = true;
 			shouldIcheckInput = true;
@@ -97,8 +97,7 @@ public class screenScript : MonoBehaviour {
 	}
 
 	void checkInput() {
-		// GetButton is held-state, so keeping the click down sets restart again on later frames.
-		if(yousuck && Input.GetButton("Fire1")) {
+		if((yousuck || shouldIcheckInput) && Input.GetButton("Fire1")) {
 			caughtbool = false;
 			yousuck = false;
 			shouldIcheckInput = false;

@@ -76,4 +76,31 @@ public class JobTests {
 		Assert.Contains("player: disabled", screen);
 		Assert.Contains("crosshair (392, 292, 16, 16) | caughtScreen (144, 44, 512, 512)", screen);
 	}
+
+	static void AssertNewRound(int round) {
+		var screen = Example.Frame("click");
+		Assert.DoesNotContain("caughtScreen", screen);
+		Assert.Contains($"player: at (0, 1, 0), round {round}, 0 collected", screen);
+		Assert.Contains("enemy: Enemy1(Clone) at (0, 1, 20)", screen);
+	}
+
+	[Fact]
+	public void AClickAfterEachRoundsCatchStartsTheNextRound() {
+		Example.Frame("move 1 1 3.5");
+		Example.Frame("click");
+		Example.Frame("walk");
+		Assert.Contains("caughtScreen", Example.Frame("walk"));
+		AssertNewRound(2);
+		Example.Frame("move 3 1 3.5");
+		Example.Frame("click");
+		Example.Frame("walk");
+		Assert.Contains("caughtScreen", Example.Frame("walk"));
+		AssertNewRound(3);
+	}
+
+	[Fact]
+	public void AClickDismissesAnEmptyHandedCatch() {
+		Example.Frame("walk");
+		AssertNewRound(2);
+	}
 }
