@@ -6,9 +6,9 @@ using UnityEngine;
 public class foundObject : MonoBehaviour {
 
 	private Color startColor;
-	protected string text;
+	public string text;
 	public Texture2D image;
-	protected bool dreamValue;
+	public bool dreamValue;
 
 	private GameObject player;
 	private PlayerScript playerSc;

@@ -48,7 +48,12 @@ public class screenScript : MonoBehaviour {
 	}
 
 	void checkRound() {
-		if(game.RessourceManager.roundCounter == 4) {
+		// At round 4 the choice opens once, with the cursor freed so that it can reach the buttons.
+		if(game.RessourceManager.roundCounter == 4 && !choicebool && !goodGameBool && !badGameBool) {
+			showChoiceScreen();
+			choicebool = true;
+			Screen.lockCursor = false;
+			Screen.showCursor = true;
 		}
 	}
 
@@ -87,12 +92,33 @@ public class screenScript : MonoBehaviour {
 		}
 		if(choicebool) {
 			GUI.DrawTexture(bigPosition,choiceTex);
-			// This reads ob1Tex, which showChoiceScreen must have set first.
-			if(GUI.Button(new Rect((Screen.width + 256) / 2, (Screen.height + 256) / 2, ob1Tex.width,ob1Tex.height),ob1Tex)) {
-			}
+			choiceButton(ob1Tex, playerSc.ob1, 0);
+			choiceButton(ob2Tex, playerSc.ob2, 1);
+			choiceButton(ob3Tex, playerSc.ob3, 2);
+		}
+		if(goodGameBool) {
+			GUI.DrawTexture(bigPosition,goodGame);
+		}
+		if(badGameBool) {
+			GUI.DrawTexture(bigPosition,badGame);
 		}
 		if(yousuck) {
 			GUI.DrawTexture(bigPosition,caughtScreen);
+		}
+	}
+
+	/// <summary>
+	/// A held keepsake's button, one under another, with its memory beside it; choosing one ends the game.
+	/// </summary>
+	void choiceButton(Texture2D obTex, foundObject ob, int row) {
+		if(obTex == null)
+			return;
+		Rect place = new Rect((Screen.width + 256) / 2, (Screen.height + 256) / 2 + row * (obTex.height + 8), obTex.width,obTex.height);
+		GUI.Label(new Rect(place.x + obTex.width + 8, place.y, 256, obTex.height), ob.text);
+		if(GUI.Button(place,obTex)) {
+			choicebool = false;
+			goodGameBool = ob.dreamValue;
+			badGameBool = !ob.dreamValue;
 		}
 	}
 

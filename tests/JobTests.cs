@@ -74,33 +74,57 @@ public class JobTests {
 	public void TheEnemysCubeOnThePlayerShowsTheCaughtScreenOverTheCrosshair() {
 		var screen = Example.Frame("walk");
 		Assert.Contains("player: disabled", screen);
-		Assert.Contains("crosshair (392, 292, 16, 16) | caughtScreen (144, 44, 512, 512)", screen);
+		Assert.Contains("crosshair (504, 376, 16, 16) | caughtScreen (256, 128, 512, 512)", screen);
 	}
 
-	static void AssertNewRound(int round) {
+	// A round: the move (and a click) picks up a keepsake or none, the enemy walks to the player, and
+	// a click on the caught screen starts the next round.
+	static void PlayRound(string move, int next) {
+		Example.Frame(move);
+		Example.Frame("click");
+		Example.Frame("walk");
+		Assert.Contains("caughtScreen", Example.Frame("walk"));
 		var screen = Example.Frame("click");
 		Assert.DoesNotContain("caughtScreen", screen);
-		Assert.Contains($"player: at (0, 1, 0), round {round}, 0 collected", screen);
+		Assert.Contains($"player: at (0, 1, 0), round {next}, 0 collected", screen);
 		Assert.Contains("enemy: Enemy1(Clone) at (0, 1, 20)", screen);
 	}
 
 	[Fact]
 	public void AClickAfterEachRoundsCatchStartsTheNextRound() {
-		Example.Frame("move 1 1 3.5");
-		Example.Frame("click");
-		Example.Frame("walk");
-		Assert.Contains("caughtScreen", Example.Frame("walk"));
-		AssertNewRound(2);
-		Example.Frame("move 3 1 3.5");
-		Example.Frame("click");
-		Example.Frame("walk");
-		Assert.Contains("caughtScreen", Example.Frame("walk"));
-		AssertNewRound(3);
+		PlayRound("move 1 1 3.5", 2);
+		PlayRound("move 3 1 3.5", 3);
 	}
 
 	[Fact]
 	public void AClickDismissesAnEmptyHandedCatch() {
-		Example.Frame("walk");
-		AssertNewRound(2);
+		PlayRound("wait", 2);
+	}
+
+	[Fact]
+	public void AtRound4ChoosingADreamEndsOnGoodGame() {
+		PlayRound("move 1 1 3.5", 2);
+		PlayRound("move -7 1 3.5", 3);
+		PlayRound("wait", 4);
+		var screen = Example.Frame("mouse 650 520");
+		Assert.Contains("choiceTex", screen);
+		Assert.Contains("button PencilImage (640, 512, 64, 64)", screen);
+		Assert.Contains("\"This is my sister's pencil. She makes a lot of houses.\"", screen);
+		Assert.Contains("button CombImage (640, 584, 64, 64)", screen);
+		Assert.Contains("\"Mother combs my hair every day... it hurts, I hate it!\"", screen);
+		Assert.Contains("goodGame", Example.Frame("click"));
+		screen = Example.Frame("click");
+		Assert.Contains("goodGame", screen);
+		Assert.DoesNotContain("choiceTex", screen);
+		Assert.DoesNotContain("badGame", screen);
+	}
+
+	[Fact]
+	public void AtRound4ChoosingAKeepsakeThatIsNotADreamEndsOnBadGame() {
+		PlayRound("move -7 1 3.5", 2);
+		PlayRound("wait", 3);
+		PlayRound("wait", 4);
+		Example.Frame("mouse 650 520");
+		Assert.Contains("badGame", Example.Frame("click"));
 	}
 }
