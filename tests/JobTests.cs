@@ -22,6 +22,13 @@ public class JobTests {
 	}
 
 	[Fact]
+	public void TheHudCentresTheCrosshairAndHidesAndLocksTheCursor() {
+		Assert.StartsWith("screen: crosshair (504, 376, 16, 16)\n", Example.Frame("wait"));
+		Assert.True(Screen.lockCursor);
+		Assert.False(Screen.showCursor);
+	}
+
+	[Fact]
 	public void KeepsakeUnderTheCrosshairTurnsRedUntilItLeaves() {
 		var pencil = GameObject.Find("Pencil");
 		Assert.Contains("under the crosshair: Pencil, RGBA(1, 0, 0, 1)", Example.Frame("move 1 1 2"));
