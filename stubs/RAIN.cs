@@ -20,11 +20,10 @@ namespace RAIN.Navigation.Waypoints {
 		public void RemoveAllWaypoints() => Waypoints.Clear();
 
 		public void AddWaypointAtLocation(Vector3 position, string name, int index) =>
-			Waypoints.Insert(index, new Waypoint { position = position, name = name });
+			Waypoints.Insert(index, new Waypoint { position = position });
 	}
 
 	public class Waypoint {
 		public Vector3 position;
-		public string name;
 	}
 }
