@@ -74,10 +74,10 @@ public class EnemyFollow : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// While the bounds overlap, the player stays disabled each frame until a restart is requested.
+	/// Once the bounds overlap, the player stays disabled each frame until a restart is requested.
 	/// </summary>
 	void gotPlayer() {
-		if(thisObjectsBounds.collider.bounds.Intersects(chasingObject.collider.bounds) ) {
+		if(keepplayer || thisObjectsBounds.collider.bounds.Intersects(chasingObject.collider.bounds) ) {
 			chasingObject.SetActive(false);
 			gotCaught = true;
 			keepplayer = true;
