@@ -59,16 +59,13 @@ public class screenScript : MonoBehaviour {
 
 	public void showChoiceScreen() {
 		if(playerSc.ob1 != null) {
-			foundObject ob1 = playerSc.ob1;
-			ob1Tex = ob1.image;
+			ob1Tex = playerSc.ob1.image;
 		}
 		if(playerSc.ob2 != null) {
-			foundObject ob2 = playerSc.ob2;
-			ob2Tex = ob2.image;
+			ob2Tex = playerSc.ob2.image;
 		}
 		if(playerSc.ob3 != null) {
-			foundObject ob3 = playerSc.ob3;
-			ob3Tex = ob3.image;
+			ob3Tex = playerSc.ob3.image;
 		}
 	}
 
