@@ -120,7 +120,7 @@ public class EnemyFollow : MonoBehaviour {
                	{
                		// Each new form spawns where the previous one stood, so the chase continues
                		// from the same spot.
-               		myPosition = thisObject1.gameObject.transform.position;
+               		myPosition = thisObject1.transform.position;
 					thisObject1.SetActive(false);
 					thisObject2 = (GameObject)Instantiate(Resources.Load("Enemy2"), myPosition, Quaternion.Euler(0,0,0));
 					thisObjectsBounds = GameObject.Find("evilCube2");
@@ -130,7 +130,7 @@ public class EnemyFollow : MonoBehaviour {
                
                	case "Enemy2(Clone)" :
                	{
-               		myPosition = thisObject2.gameObject.transform.position;
+               		myPosition = thisObject2.transform.position;
 					thisObject2.SetActive(false);
 					thisObject3 = (GameObject)Instantiate(Resources.Load("Enemy3"), myPosition, Quaternion.Euler(0,0,0));
 					thisObjectsBounds = GameObject.Find("evilCube3");
@@ -140,7 +140,7 @@ public class EnemyFollow : MonoBehaviour {
                	
                	case "Enemy3(Clone)" :
                	{
-               		myPosition = thisObject3.gameObject.transform.position;
+               		myPosition = thisObject3.transform.position;
 					thisObject3.SetActive(false);
 					thisObject4 = (GameObject)Instantiate(Resources.Load("Enemy4"), myPosition, Quaternion.Euler(0,0,0));
 					thisObjectsBounds = GameObject.Find("evilCube4");
